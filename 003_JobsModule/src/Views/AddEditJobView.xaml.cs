@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using JobsModule.ViewModels;
+using Microsoft.Practices.Unity;
+
+namespace JobsModule.Views
+{
+    public partial class AddEditJobView : UserControl
+    {
+        public AddEditJobView(IUnityContainer container)
+        {
+            InitializeComponent();
+            // The view model comes from the container, so its event aggregator and region manager
+            // are injected rather than built here.
+            DataContext = container.Resolve<AddEditJobViewModel>();
+        }
+    }
+}

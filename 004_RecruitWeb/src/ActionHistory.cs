@@ -1,0 +1,215 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.Runtime.CompilerServices;
+
+namespace Recruit.Web
+{
+    /// <summary>
+    /// LINQ to SQL entity for dbo.ActionHistory. The DataContext listens to the two change events
+    /// to track edits, so every setter has to raise them around the assignment. The attributes on
+    /// ActionHistoryMetadata are read as if they sat on this class.
+    /// </summary>
+    [Table(Name = "dbo.ActionHistory")]
+    [MetadataType(typeof(ActionHistoryMetadata))]
+    public class ActionHistory : INotifyPropertyChanging, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// One shared instance with an empty property name is raised for every property, so a
+        /// Changing listener cannot tell which property is about to change.
+        /// </summary>
+        private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+        private int _ActionID;
+
+        private Nullable<int> _ApplicantID;
+
+        private Nullable<int> _PostingID;
+
+        private Nullable<int> _InterviewID;
+
+        private string _Description;
+
+        private System.DateTime _TimeStamp;
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ActionHistory()
+        {
+        }
+
+        /// <summary>
+        /// The database assigns the identity. A value set before insert is not sent, and
+        /// AutoSync.OnInsert reads the generated key back into this property after SubmitChanges.
+        /// </summary>
+        [Column(Storage = "_ActionID", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
+        public int ActionID
+        {
+            get
+            {
+                return this._ActionID;
+            }
+            set
+            {
+                // Events fire only when the value actually differs, so assigning the current value
+                // leaves the entity unmodified.
+                if ((this._ActionID != value))
+                {
+                    this.SendPropertyChanging();
+                    this._ActionID = value;
+                    this.SendPropertyChanged("ActionID");
+                }
+            }
+        }
+
+        /// <summary>
+        /// ApplicantID, PostingID and InterviewID are all nullable, so an entry may point at any
+        /// mix of an applicant, posting and interview, or at none.
+        /// </summary>
+        [Column(Storage = "_ApplicantID", DbType = "Int")]
+        public Nullable<int> ApplicantID
+        {
+            get
+            {
+                return this._ApplicantID;
+            }
+            set
+            {
+                if ((this._ApplicantID != value))
+                {
+                    this.SendPropertyChanging();
+                    this._ApplicantID = value;
+                    this.SendPropertyChanged("ApplicantID");
+                }
+            }
+        }
+
+        [Column(Storage = "_PostingID", DbType = "Int")]
+        public Nullable<int> PostingID
+        {
+            get
+            {
+                return this._PostingID;
+            }
+            set
+            {
+                if ((this._PostingID != value))
+                {
+                    this.SendPropertyChanging();
+                    this._PostingID = value;
+                    this.SendPropertyChanged("PostingID");
+                }
+            }
+        }
+
+        [Column(Storage = "_InterviewID", DbType = "Int")]
+        public Nullable<int> InterviewID
+        {
+            get
+            {
+                return this._InterviewID;
+            }
+            set
+            {
+                if ((this._InterviewID != value))
+                {
+                    this.SendPropertyChanging();
+                    this._InterviewID = value;
+                    this.SendPropertyChanged("InterviewID");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The column holds at most 200 characters and rejects null. The metadata sets no length
+        /// rule, so a longer string is only refused by the database on submit.
+        /// </summary>
+        [Column(Storage = "_Description", DbType = "NVarChar(200) NOT NULL", CanBeNull = false)]
+        public string Description
+        {
+            get
+            {
+                return this._Description;
+            }
+            set
+            {
+                if ((this._Description != value))
+                {
+                    this.SendPropertyChanging();
+                    this._Description = value;
+                    this.SendPropertyChanged("Description");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Not generated by the database, so the caller must set it. The unset DateTime.MinValue
+        /// lies below SQL Server's datetime range, which starts in 1753, and the insert fails.
+        /// </summary>
+        [Column(Storage = "_TimeStamp", DbType = "DateTime NOT NULL")]
+        public System.DateTime TimeStamp
+        {
+            get
+            {
+                return this._TimeStamp;
+            }
+            set
+            {
+                if ((this._TimeStamp != value))
+                {
+                    this.SendPropertyChanging();
+                    this._TimeStamp = value;
+                    this.SendPropertyChanged("TimeStamp");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Called before the field is written, so listeners see the old value.
+        /// </summary>
+        protected virtual void SendPropertyChanging()
+        {
+            if ((this.PropertyChanging != null))
+            {
+                this.PropertyChanging(this, emptyChangingEventArgs);
+            }
+        }
+
+        protected virtual void SendPropertyChanged(String propertyName)
+        {
+            if ((this.PropertyChanged != null))
+            {
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        #region Class Metadata
+        /// <summary>
+        /// No member here carries an attribute, so no DataAnnotations validation applies to log
+        /// entries. The private constructor means it only serves as a source of attributes.
+        /// </summary>
+        internal sealed class ActionHistoryMetadata
+        {
+            public int ActionID;
+
+            public Nullable<int> ApplicantID;
+
+            public string Description;
+
+            public Nullable<int> InterviewID;
+
+            public Nullable<int> PostingID;
+
+            public System.DateTime TimeStamp;
+
+            private ActionHistoryMetadata()
+            {
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using Microsoft.Practices.Composite.Events;
+using Microsoft.Practices.Composite.Regions;
+using Infrastructure.Events;
+using Infrastructure.Helpers;
+using Recruit.Web;
+using System.Windows.Threading;
+using System;
+using Telerik.Windows.Controls;
+
+namespace NotificationModule.ViewModels
+{
+    /// <summary>
+    /// Shows user notices that clear after ten seconds, raises a validation error alert, and saves
+    /// action history entries received as events.
+    /// </summary>
+    public class NotificationViewModel : ViewModelBase
+    {
+        public IEventAggregator eventAggregator;
+        public IRegionManager regionManager;
+        public RecruitingContext context;
+        public SubscriptionToken notificationToken;
+        public SubscriptionToken clearNotifyToken;
+        public SubscriptionToken addActionHistoryToken;
+        public SubscriptionToken validationErrorToken;
+
+        private string _notificationMessage;
+        public DispatcherTimer MyTimer;
+
+        private List<string> _myErrors;
+
+        public string notificationMessage
+        {
+            get { return _notificationMessage; }
+            set
+            {
+                if (_notificationMessage != value)
+                {
+                    _notificationMessage = value;
+                    NotifyChanged("notificationMessage");
+                }
+            }
+        }
+
+        public List<string> MyErrors
+        {
+            get { return _myErrors; }
+            set
+            {
+                if (_myErrors != value)
+                {
+                    _myErrors = value;
+                    NotifyChanged("MyErrors");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Subscriptions are made here, but the timer is created afterward, so an event delivered
+        /// before SetupTimer runs would find MyTimer null.
+        /// </summary>
+        public NotificationViewModel(IEventAggregator eventAgg, IRegionManager regionmanager)
+        {
+            eventAggregator = eventAgg;
+            regionManager = regionmanager;
+            context = new RecruitingContext();
+            SetSubscriptions();
+            SetupTimer();
+        }
+
+        public void SetupTimer()
+        {
+            MyTimer = new DispatcherTimer();
+            MyTimer.Interval = TimeSpan.FromSeconds(10);
+            MyTimer.Tick += MyTimer_Tick;
+        }
+
+        /// <summary>
+        /// The timer runs once per message: it stops itself after clearing, and DisplayEventMessage
+        /// starts it again.
+        /// </summary>
+        private void MyTimer_Tick(object sender, EventArgs e)
+        {
+            notificationMessage = "";
+            MyTimer.Stop();
+        }
+
+        private void SetSubscriptions()
+        {
+            // Each subscription drops any earlier token first, so calling this again never leaves
+            // a handler registered twice.
+            NotifyUserEvent notifyeventMessage = eventAggregator.GetEvent<NotifyUserEvent>();
+            if (notificationToken != null) notifyeventMessage.Unsubscribe(notificationToken);
+            notificationToken = notifyeventMessage.Subscribe(DisplayEventMessage);
+
+            ClearNotifyEvent clearNotifyEvent = eventAggregator.GetEvent<ClearNotifyEvent>();
+            if (clearNotifyToken != null) clearNotifyEvent.Unsubscribe(clearNotifyToken);
+            clearNotifyToken = clearNotifyEvent.Subscribe(ClearNotificationEventHandler);
+
+            AddActionEvent addActionEvent = eventAggregator.GetEvent<AddActionEvent>();
+            if (addActionHistoryToken != null) addActionEvent.Unsubscribe(addActionHistoryToken);
+            addActionHistoryToken = addActionEvent.Subscribe(AddActionHistoryEventHandler);
+
+            DisplayValidationErrorsEvent dverrorsEvent = eventAggregator.GetEvent<DisplayValidationErrorsEvent>();
+            if (validationErrorToken != null) dverrorsEvent.Unsubscribe(validationErrorToken);
+            validationErrorToken = dverrorsEvent.Subscribe(ShowValidationErrors);
+        }
+
+        /// <summary>
+        /// If the timer is already running, Start leaves it running, so a new message can be
+        /// cleared less than ten seconds after it appears.
+        /// </summary>
+        public void DisplayEventMessage(string o)
+        {
+            notificationMessage = o;
+            MyTimer.Start();
+        }
+
+        /// <summary>
+        /// This clears the text but leaves the timer running, so a pending tick later clears it
+        /// again without harm.
+        /// </summary>
+        public void ClearNotificationEventHandler(string o)
+        {
+            notificationMessage = "";
+        }
+
+        /// <summary>
+        /// Every entry is submitted on its own, so each event causes a separate save to the server.
+        /// </summary>
+        public void AddActionHistoryEventHandler(ActionHistory actionHistory)
+            {
+                context.ActionHistories.Add(actionHistory);
+                context.SubmitChanges();
+            }
+
+        public void ShowValidationErrors(List<string> errorList)
+        {
+            // This sets the field directly, so no change notification is raised for MyErrors.
+            _myErrors = null;
+            _myErrors = errorList;
+            // For two errors "a" and "b", the alert reads "Errors received: \na\nb\n".
+            string myalertMessage = "Errors received: \n";
+            foreach (var item in errorList)
+            {
+                myalertMessage = myalertMessage + item + "\n";
+            }
+            RadWindow.Alert(myalertMessage);
+        }
+    }
+}
