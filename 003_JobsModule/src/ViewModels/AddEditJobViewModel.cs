@@ -8,6 +8,7 @@ using Infrastructure.Events;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
+using ValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 
 namespace JobsModule.ViewModels
 {

@@ -30,7 +30,7 @@ namespace Infrastructure.Helpers
             // The cast throws InvalidCastException if the property is set on an object that is not
             // a FrameworkElement.
             var fe = (FrameworkElement)obj;
-            fe.BindingValidationError += delegate(object sender, ValidationErrorEventArgs e)
+            Validation.AddErrorHandler(fe, delegate(object sender, ValidationErrorEventArgs e)
             {
                 // Errors bubble up from child bindings. An added error is appended and any other
                 // action removes it. GetErrors is read again for each error, so errors always go
@@ -43,7 +43,7 @@ namespace Infrastructure.Helpers
                 {
                     GetErrors(obj).Remove(e.Error);
                 }
-            };
+            });
         }
         }
     }

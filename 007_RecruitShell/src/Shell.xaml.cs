@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace RecruitShell
+{
+    public partial class Shell : Window
+    {
+        public Shell()
+        {
+            InitializeComponent();
+        }
+    }
+}
