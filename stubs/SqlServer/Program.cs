@@ -205,7 +205,8 @@ class Session
             else if (kind == 7 || kind == 8)
             {
                 Sql(kind == 7 ? "COMMIT" : "ROLLBACK");
-                EnvChange(kind == 7 ? 9 : 10, new byte[0], d);
+                // As measured with Mono's client: commit answered with type 10, rollback with 9.
+                EnvChange(kind == 7 ? 10 : 9, new byte[0], d);
             }
             Done(0xFD, 0, 0, 0);
         }
