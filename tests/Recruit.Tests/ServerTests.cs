@@ -170,6 +170,19 @@ namespace Recruit.Tests
         }
 
         [Fact]
+        public void SubmitRefusedByTheDatabaseFailsAndKeepsTheRecordNew()
+        {
+            var context = new RecruitingContext();
+            var action = new ActionHistory { PostingID = 1, TimeStamp = DateTime.Now };
+            context.ActionHistories.Add(action);
+
+            var error = Assert.Throws<InvalidOperationException>(() => context.SubmitChanges());
+
+            Assert.Contains("Description", error.Message);
+            Assert.Equal(EntityState.New, action.EntityState);
+        }
+
+        [Fact]
         public void DashboardPageRendersItsTwoLinks()
         {
             using (var client = new HttpClient())
