@@ -22,7 +22,8 @@ server_start() {
     nginx -p "$web" -c "$web/nginx.conf" -e "$run/nginx-error.log" &
     echo $! > "$run/nginx.main.pid"
     address=http://$(grep -o 'listen [0-9.:]*' "$web/nginx.conf" | cut -d' ' -f2)/
-    for _ in $(seq 600); do curl -s -o /dev/null "$address" && break; sleep 0.1; done
+    ready=1; for _ in $(seq 600); do curl -sf -o /dev/null "${address}Dashboard.aspx" && ready=0 && break; sleep 0.1; done
+    [ $ready = 0 ] || { echo "timed out waiting for ${address}Dashboard.aspx" >&2; cat "$run/fastcgi.log" >&2; return 1; }
     echo "web server at $address (Dashboard.aspx, DashboardService.svc, Recruit-Web-RecruitingService.svc)"
 }
 
