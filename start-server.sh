@@ -6,9 +6,9 @@ here=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 web=$here/004_RecruitWeb
 run=$web/run
 
-wait_for() { # wait_for FILE TEXT: until the log FILE holds TEXT (60 s at most)
-    for _ in $(seq 600); do grep -q "$2" "$1" 2>/dev/null && return 0; sleep 0.1; done
-    echo "timed out waiting for '$2' in $1" >&2; cat "$1" >&2; return 1
+wait_for() { # wait_for LOG COMMAND...: until COMMAND succeeds (60 s at most), else shows the LOG
+    for _ in $(seq 600); do "${@:2}" 2>/dev/null && return 0; sleep 0.1; done
+    echo "timed out waiting for: ${*:2}" >&2; cat "$1" >&2; return 1
 }
 
 server_start() {
@@ -16,14 +16,13 @@ server_start() {
     fcgi_port=$(grep -o 'fastcgi_pass 127.0.0.1:[0-9]*' "$web/nginx.conf" | cut -d: -f2)
     dotnet "$here/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$web/src" "$run/RecruitingDB.sqlite" > "$run/sql.log" 2>&1 &
     echo $! > "$run/sql.pid"
-    wait_for "$run/sql.log" listening || return 1
+    wait_for "$run/sql.log" grep -q listening "$run/sql.log" || return 1
     fastcgi-mono-server4 /applications=/:"$web/src" /socket=tcp:127.0.0.1:"$fcgi_port" > "$run/fastcgi.log" 2>&1 &
     echo $! > "$run/fastcgi.pid"
     nginx -p "$web" -c "$web/nginx.conf" -e "$run/nginx-error.log" &
     echo $! > "$run/nginx.main.pid"
     address=http://$(grep -o 'listen [0-9.:]*' "$web/nginx.conf" | cut -d' ' -f2)/
-    ready=1; for _ in $(seq 600); do curl -sf -o /dev/null "${address}Dashboard.aspx" && ready=0 && break; sleep 0.1; done
-    [ $ready = 0 ] || { echo "timed out waiting for ${address}Dashboard.aspx" >&2; cat "$run/fastcgi.log" >&2; return 1; }
+    wait_for "$run/fastcgi.log" curl -sf -o /dev/null "${address}Dashboard.aspx" || return 1
     echo "web server at $address (Dashboard.aspx, DashboardService.svc, Recruit-Web-RecruitingService.svc)"
 }
 
