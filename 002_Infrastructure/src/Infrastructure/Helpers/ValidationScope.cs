@@ -30,20 +30,29 @@ namespace Infrastructure.Helpers
             // The cast throws InvalidCastException if the property is set on an object that is not
             // a FrameworkElement.
             var fe = (FrameworkElement)obj;
-            Validation.AddErrorHandler(fe, delegate(object sender, ValidationErrorEventArgs e)
+            // The handler is removed before it is added, so an element holds it at most once, and
+            // an element whose list is reset to null holds none.
+            Validation.RemoveErrorHandler(fe, ErrorHandler);
+            if (args.NewValue != null)
             {
-                // Errors bubble up from child bindings. An added error is appended and any other
-                // action removes it. GetErrors is read again for each error, so errors always go
-                // to whichever list is attached at that moment.
-                if (e.Action == ValidationErrorEventAction.Added)
-                {
-                    GetErrors(obj).Add(e.Error);
-                }
-                else
-                {
-                    GetErrors(obj).Remove(e.Error);
-                }
-            });
+                Validation.AddErrorHandler(fe, ErrorHandler);
+            }
+        }
+
+        private static void ErrorHandler(object sender, ValidationErrorEventArgs e)
+        {
+            var obj = (DependencyObject)sender;
+            // Errors bubble up from child bindings. An added error is appended and any other
+            // action removes it. GetErrors is read again for each error, so errors always go
+            // to whichever list is attached at that moment.
+            if (e.Action == ValidationErrorEventAction.Added)
+            {
+                GetErrors(obj).Add(e.Error);
+            }
+            else
+            {
+                GetErrors(obj).Remove(e.Error);
+            }
         }
         }
     }
