@@ -54,8 +54,10 @@ namespace Recruit.Tests
             Assert.Equal("Job 'Developer' has been added by default user", action.Description);
             Assert.Equal("listing", mainRegion.ActiveView);
 
+            mainRegion.Activate("form");
             events.GetEvent<AddJobCompleteEvent>().Publish(null);
             Assert.Single(actions);
+            Assert.Equal("listing", mainRegion.ActiveView);
             Assert.Single(ServerTests.Load(c => c.GetJobPostingsQuery()), j => j.Location == posting.Location);
         }
 

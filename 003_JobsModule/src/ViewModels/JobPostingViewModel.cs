@@ -132,9 +132,14 @@ namespace JobsModule.ViewModels
                 _myJobs.CommitEdit();
 
                 // The history entry is published only from the submit callback, after the server
-                // round trip.
+                // round trip, and only when the submit succeeded; a failure is shown to the user.
                 context.SubmitChanges(s =>
                 {
+                    if (s.HasError)
+                    {
+                        eventAggregator.GetEvent<NotifyUserEvent>().Publish("Job could not be saved: " + s.Error.Message);
+                        return;
+                    }
                     // Add the completed action to the history
                     ActionHistory a = new ActionHistory();
                     a.PostingID = thisJob.PostingID;
@@ -159,7 +164,7 @@ namespace JobsModule.ViewModels
         {
             if (job == null)
             {
-                return;
+                // Cancelled: nothing is added, and the listing is shown again below.
             }
             else
             {
@@ -168,6 +173,11 @@ namespace JobsModule.ViewModels
                 context.JobPostings.Add(job);
                 context.SubmitChanges(s =>
                 {
+                    if (s.HasError)
+                    {
+                        eventAggregator.GetEvent<NotifyUserEvent>().Publish("Job could not be saved: " + s.Error.Message);
+                        return;
+                    }
                     // Add the completed action to the history
                     ActionHistory a = new ActionHistory();
                     // Read in the callback, so the posting ID is the one present once the submit
