@@ -453,11 +453,11 @@ namespace Recruit.Web
             public string PhoneNumber;
 
             /// <summary>
-            /// Range accepts 0 through int.MaxValue and rejects negatives. An unset int is 0 and
-            /// passes, and Required never fails on a non-null int.
+            /// Range accepts 1 through int.MaxValue, so an unset int, which is 0, fails;
+            /// Required never fails on a non-null int.
             /// </summary>
             [Required(ErrorMessage = "Applicant must be applying to a posting.")]
-            [Range(0, int.MaxValue, ErrorMessage = "Applicant must be applying to a position.")]
+            [Range(1, int.MaxValue, ErrorMessage = "Applicant must be applying to a position.")]
             public int PostingID;
 
             public string ProjectRating;

@@ -28,7 +28,7 @@ namespace Recruit.Web
             return m.Applicants.Where(x => x.ApplicationDate > DateTime.Today.AddMonths(-1)).ToList();
         }
 
-        // Returns Dictionary<string,int> of the number of job postings per location
+        // Returns Dictionary<string,int> of the number of open job postings per location
         [OperationContract]
         public Dictionary<string, int> GetOpenJobsPerLocation()
         {
@@ -43,8 +43,9 @@ namespace Recruit.Web
             foreach (string aLocation in theLocations)
             {
                 // Keys come from the distinct list, so Add never meets a duplicate here. Each
-                // location's count runs as its own query against the table.
-                jobsPerLocation.Add(aLocation, l.JobPostings.Where(x => x.Location == aLocation).Count());
+                // location's count runs as its own query against the table and counts only active
+                // postings, so a location whose postings are all closed counts 0.
+                jobsPerLocation.Add(aLocation, l.JobPostings.Where(x => x.Location == aLocation && x.IsActive == true).Count());
             }
 
             // With no postings the dictionary comes back empty, not null.

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Recruit.Tests
 {
-    // The parts that need no server: menu navigation, the appointment copy, the posting's rules.
+    // The parts that need no server: menu navigation, the appointment copy, the records' rules.
     public class LibraryTests
     {
         [Fact]
@@ -54,6 +54,16 @@ namespace Recruit.Tests
 
             posting.JobTitle = "Dev";
             Assert.Equal("Dev", posting.JobTitle);
+        }
+
+        [Fact]
+        public void ApplicantMustApplyToAPosting()
+        {
+            var applicant = new Applicant { PostingID = 3 };
+
+            var error = Assert.Throws<ValidationException>(() => applicant.PostingID = 0);
+            Assert.Equal("Applicant must be applying to a position.", error.Message);
+            Assert.Equal(3, applicant.PostingID);
         }
     }
 }

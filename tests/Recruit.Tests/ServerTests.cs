@@ -71,7 +71,7 @@ namespace Recruit.Tests
 
             Dictionary<string, int> perLocation = Call(dashboard.BeginGetOpenJobsPerLocation, dashboard.EndGetOpenJobsPerLocation);
             Assert.Equal(2, perLocation[busy]);
-            Assert.Equal(1, perLocation[closed]);
+            Assert.Equal(0, perLocation[closed]);
 
             var open = Call(dashboard.BeginGetOpenJobs, dashboard.EndGetOpenJobs);
             Assert.Equal(2, open.Count(j => j.Location == busy));

@@ -236,11 +236,11 @@ namespace Recruit.Web
         }
 
         /// <summary>
-        /// Range allows 0 through int.MaxValue, so the default 0 passes and only negative values
-        /// fail.
+        /// Range allows 1 through int.MaxValue, so 0, the value when no posting is chosen, fails
+        /// as negative values do.
         /// </summary>
         [DataMember]
-        [Range(0, int.MaxValue, ErrorMessage = "Applicant must be applying to a position.")]
+        [Range(1, int.MaxValue, ErrorMessage = "Applicant must be applying to a position.")]
         [Required(ErrorMessage = "Applicant must be applying to a posting.")]
         public int PostingID
         {
