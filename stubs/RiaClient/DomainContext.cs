@@ -31,6 +31,14 @@ namespace System.Windows.Ria
 
         protected abstract EntityContainer CreateEntityContainer();
 
+        // True while a submit is under way; it is cleared before the submit's callback runs.
+        public bool IsSubmitting { get; private set; }
+
+        public bool HasChanges
+        {
+            get { return this.EntityContainer.EntitySets.Any(s => s.Changes.Any()); }
+        }
+
         protected EntityQuery<T> CreateQuery<T>(string queryName, IDictionary<string, object> parameters, bool hasSideEffects, bool isComposable) where T : Entity
         {
             return new EntityQuery<T>(queryName, parameters);
@@ -65,6 +73,7 @@ namespace System.Windows.Ria
             List<EntitySet> sets = this.EntityContainer.EntitySets.ToList();
             var changes = sets.SelectMany(s => s.Changes.Select(e => new { Set = s, Entity = e })).ToList();
             var operation = new SubmitOperation(userState);
+            this.IsSubmitting = true;
             try
             {
                 if (changes.Count > 0)
@@ -89,6 +98,7 @@ namespace System.Windows.Ria
             {
                 operation.Error = e;
             }
+            this.IsSubmitting = false;
             callback?.Invoke(operation);
             if (operation.HasError)
             {

@@ -4,6 +4,7 @@ using Microsoft.Practices.Composite.Regions;
 using Infrastructure.Events;
 using Infrastructure.Helpers;
 using Recruit.Web;
+using System.Windows.Ria;
 using System.Windows.Threading;
 using System;
 using Telerik.Windows.Controls;
@@ -107,12 +108,13 @@ namespace NotificationModule.ViewModels
         }
 
         /// <summary>
-        /// If the timer is already running, Start leaves it running, so a new message can be
-        /// cleared less than ten seconds after it appears.
+        /// The timer is stopped before it starts, so each new message gets its full ten seconds
+        /// even while the previous message's timer is still running.
         /// </summary>
         public void DisplayEventMessage(string o)
         {
             notificationMessage = o;
+            MyTimer.Stop();
             MyTimer.Start();
         }
 
@@ -126,13 +128,25 @@ namespace NotificationModule.ViewModels
         }
 
         /// <summary>
-        /// Every entry is submitted on its own, so each event causes a separate save to the server.
+        /// Each event saves its entry, unless a save is already under way: entries that arrive
+        /// meanwhile wait in the context and are sent once that save completes.
         /// </summary>
         public void AddActionHistoryEventHandler(ActionHistory actionHistory)
             {
                 context.ActionHistories.Add(actionHistory);
-                context.SubmitChanges();
+                if (!context.IsSubmitting)
+                {
+                    context.SubmitChanges(SubmitPendingActions, null);
+                }
             }
+
+        private void SubmitPendingActions(SubmitOperation operation)
+        {
+            if (!operation.HasError && context.HasChanges)
+            {
+                context.SubmitChanges(SubmitPendingActions, null);
+            }
+        }
 
         public void ShowValidationErrors(List<string> errorList)
         {
