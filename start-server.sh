@@ -3,7 +3,7 @@
 # under fastcgi-mono-server4, and nginx in front of it, all on 127.0.0.1. Ctrl-C stops them all.
 # test.sh sources this file and calls server_start / server_stop itself.
 here=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
-web=$here/004_RecruitWeb
+web=$here/Recruit.Web
 run=$web/run
 
 wait_for() { # wait_for LOG COMMAND...: until COMMAND succeeds (60 s at most), else shows the LOG
