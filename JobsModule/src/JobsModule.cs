@@ -18,17 +18,17 @@ namespace JobsModule
 
         public void Initialize()
         {
-            JobPostingView JobPostingsView = container.Resolve<JobPostingView>();
-            AddEditJobView AddEditJobView = container.Resolve<AddEditJobView>();
+            JobPostingView jobPostingView = container.Resolve<JobPostingView>();
+            AddEditJobView addEditJobView = container.Resolve<AddEditJobView>();
 
             // Both views are registered under names that the view models use with MakeMeActive to
             // switch between them.
-            regionManager.Regions["MainRegion"].Add(JobPostingsView, "JobPostingsView");
-            regionManager.Regions["MainRegion"].Add(AddEditJobView, "AddEditJobView");
+            regionManager.Regions["MainRegion"].Add(jobPostingView, "JobPostingsView");
+            regionManager.Regions["MainRegion"].Add(addEditJobView, "AddEditJobView");
 
             // The listing is shown first; the form is only activated when an add or edit is
             // requested.
-            regionManager.Regions["MainRegion"].Activate(JobPostingsView);
+            regionManager.Regions["MainRegion"].Activate(jobPostingView);
         }
     }
 }

@@ -20,23 +20,23 @@ namespace Recruit.Web
         [OperationContract]
         public List<Applicant> GetApplicantsForLastMonth()
         {
-            RecruitingDBMLDataContext m = new RecruitingDBMLDataContext();
+            RecruitingDBMLDataContext dataContext = new RecruitingDBMLDataContext();
             // The cutoff is midnight today, local server time, minus one calendar month, and the
             // comparison is strict, so an application stamped exactly at the cutoff is left out.
             // On 31 March the cutoff is midnight on the last day of February, because AddMonths
             // clamps to the month's end.
-            return m.Applicants.Where(x => x.ApplicationDate > DateTime.Today.AddMonths(-1)).ToList();
+            return dataContext.Applicants.Where(x => x.ApplicationDate > DateTime.Today.AddMonths(-1)).ToList();
         }
 
         // Returns Dictionary<string,int> of the number of open job postings per location
         [OperationContract]
         public Dictionary<string, int> GetOpenJobsPerLocation()
         {
-            RecruitingDBMLDataContext l = new RecruitingDBMLDataContext();
+            RecruitingDBMLDataContext dataContext = new RecruitingDBMLDataContext();
             Dictionary<string, int> jobsPerLocation = new Dictionary<string, int>();
 
             // Creates list of each unique Location that has a job posting
-            List<string> theLocations = l.JobPostings.Select(x => x.Location).Distinct().ToList();
+            List<string> theLocations = dataContext.JobPostings.Select(x => x.Location).Distinct().ToList();
 
             // Goes through each Location and adds the Name and # of job postings
             // To the dictionary
@@ -45,7 +45,7 @@ namespace Recruit.Web
                 // Keys come from the distinct list, so Add never meets a duplicate here. Each
                 // location's count runs as its own query against the table and counts only active
                 // postings, so a location whose postings are all closed counts 0.
-                jobsPerLocation.Add(aLocation, l.JobPostings.Where(x => x.Location == aLocation && x.IsActive == true).Count());
+                jobsPerLocation.Add(aLocation, dataContext.JobPostings.Where(x => x.Location == aLocation && x.IsActive == true).Count());
             }
 
             // With no postings the dictionary comes back empty, not null.
@@ -56,18 +56,18 @@ namespace Recruit.Web
         [OperationContract]
         public List<JobPosting> GetOpenJobs()
         {
-            RecruitingDBMLDataContext m = new RecruitingDBMLDataContext();
-            return m.JobPostings.Where(x => x.IsActive == true).ToList();
+            RecruitingDBMLDataContext dataContext = new RecruitingDBMLDataContext();
+            return dataContext.JobPostings.Where(x => x.IsActive == true).ToList();
         }
 
         // Returns List<Interview> in ascending order of next interview
         [OperationContract]
         public List<Interview> GetNextInterviews()
         {
-            RecruitingDBMLDataContext m = new RecruitingDBMLDataContext();
+            RecruitingDBMLDataContext dataContext = new RecruitingDBMLDataContext();
             // Today is midnight, so interviews that started earlier today are still included.
             // Order among interviews with the same Start is not fixed.
-            return m.Interviews.Where(x => x.Start >= DateTime.Today).OrderBy(x => x.Start).ToList();
+            return dataContext.Interviews.Where(x => x.Start >= DateTime.Today).OrderBy(x => x.Start).ToList();
         }
     }
 }

@@ -28,10 +28,10 @@ namespace JobsModule.ViewModels
             get { return _myJobs; }
         }
 
-        private QueryableCollectionView _selectionJobActionHistory;
+        private QueryableCollectionView _selectedJobActionHistory;
         public QueryableCollectionView SelectedJobActionHistory
         {
-            get { return _selectionJobActionHistory; }
+            get { return _selectedJobActionHistory; }
         }
 
 
@@ -202,7 +202,7 @@ namespace JobsModule.ViewModels
 
                 // Clearing first keeps rows from the previous posting out of the new history view.
                 context.ActionHistories.Clear();
-                _selectionJobActionHistory = new QueryableCollectionView(context.ActionHistories);
+                _selectedJobActionHistory = new QueryableCollectionView(context.ActionHistories);
                 // A new view instance is created each time, so the binding must be told to pick it
                 // up.
                 NotifyChanged("SelectedJobActionHistory");
