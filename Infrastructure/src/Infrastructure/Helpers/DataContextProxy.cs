@@ -41,7 +41,7 @@ namespace Infrastructure.Helpers
         {
             get
             {
-                return (object)GetValue(DataSourceProperty);
+                return GetValue(DataSourceProperty);
             }
             set
             {
