@@ -90,9 +90,9 @@ namespace NotificationModule.ViewModels
         {
             // Each subscription drops any earlier token first, so calling this again never leaves
             // a handler registered twice.
-            NotifyUserEvent notifyeventMessage = eventAggregator.GetEvent<NotifyUserEvent>();
-            if (notificationToken != null) notifyeventMessage.Unsubscribe(notificationToken);
-            notificationToken = notifyeventMessage.Subscribe(DisplayEventMessage);
+            NotifyUserEvent notifyUserEvent = eventAggregator.GetEvent<NotifyUserEvent>();
+            if (notificationToken != null) notifyUserEvent.Unsubscribe(notificationToken);
+            notificationToken = notifyUserEvent.Subscribe(DisplayEventMessage);
 
             ClearNotifyEvent clearNotifyEvent = eventAggregator.GetEvent<ClearNotifyEvent>();
             if (clearNotifyToken != null) clearNotifyEvent.Unsubscribe(clearNotifyToken);
@@ -102,18 +102,18 @@ namespace NotificationModule.ViewModels
             if (addActionHistoryToken != null) addActionEvent.Unsubscribe(addActionHistoryToken);
             addActionHistoryToken = addActionEvent.Subscribe(AddActionHistoryEventHandler);
 
-            DisplayValidationErrorsEvent dverrorsEvent = eventAggregator.GetEvent<DisplayValidationErrorsEvent>();
-            if (validationErrorToken != null) dverrorsEvent.Unsubscribe(validationErrorToken);
-            validationErrorToken = dverrorsEvent.Subscribe(ShowValidationErrors);
+            DisplayValidationErrorsEvent displayValidationErrorsEvent = eventAggregator.GetEvent<DisplayValidationErrorsEvent>();
+            if (validationErrorToken != null) displayValidationErrorsEvent.Unsubscribe(validationErrorToken);
+            validationErrorToken = displayValidationErrorsEvent.Subscribe(ShowValidationErrors);
         }
 
         /// <summary>
         /// The timer is stopped before it starts, so each new message gets its full ten seconds
         /// even while the previous message's timer is still running.
         /// </summary>
-        public void DisplayEventMessage(string o)
+        public void DisplayEventMessage(string message)
         {
-            notificationMessage = o;
+            notificationMessage = message;
             MyTimer.Stop();
             MyTimer.Start();
         }
@@ -122,7 +122,7 @@ namespace NotificationModule.ViewModels
         /// This clears the text but leaves the timer running, so a pending tick later clears it
         /// again without harm.
         /// </summary>
-        public void ClearNotificationEventHandler(string o)
+        public void ClearNotificationEventHandler(string message)
         {
             notificationMessage = "";
         }
@@ -151,7 +151,6 @@ namespace NotificationModule.ViewModels
         public void ShowValidationErrors(List<string> errorList)
         {
             // This sets the field directly, so no change notification is raised for MyErrors.
-            _myErrors = null;
             _myErrors = errorList;
             // For two errors "a" and "b", the alert reads "Errors received: \na\nb\n".
             string myalertMessage = "Errors received: \n";
