@@ -111,15 +111,15 @@ namespace JobsModule.ViewModels
 
         public void SetSubscriptions()
         {
-            AddJobEvent ae = eventAggregator.GetEvent<AddJobEvent>();
+            AddJobEvent addJobEvent = eventAggregator.GetEvent<AddJobEvent>();
             // Dropping any earlier token first keeps repeated calls from registering the handler
             // twice.
-            if (addJobToken != null) ae.Unsubscribe(addJobToken);
-            addJobToken = ae.Subscribe(AddJobEventHandler);
+            if (addJobToken != null) addJobEvent.Unsubscribe(addJobToken);
+            addJobToken = addJobEvent.Subscribe(AddJobEventHandler);
 
-            EditJobEvent ee = eventAggregator.GetEvent<EditJobEvent>();
-            if (editJobToken != null) ee.Unsubscribe(editJobToken);
-            editJobToken = ee.Subscribe(EditJobEventHandler);
+            EditJobEvent editJobEvent = eventAggregator.GetEvent<EditJobEvent>();
+            if (editJobToken != null) editJobEvent.Unsubscribe(editJobToken);
+            editJobToken = editJobEvent.Subscribe(EditJobEventHandler);
         }
 
         public void AddJobEventHandler(bool isNew)

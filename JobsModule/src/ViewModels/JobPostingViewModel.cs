@@ -111,15 +111,15 @@ namespace JobsModule.ViewModels
 
         public void SetSubscriptions()
         {
-            EditJobCompleteEvent ejc = eventAggregator.GetEvent<EditJobCompleteEvent>();
+            EditJobCompleteEvent editJobCompleteEvent = eventAggregator.GetEvent<EditJobCompleteEvent>();
             // Dropping any earlier token first keeps repeated calls from registering the handler
             // twice.
-            if (editToken != null) ejc.Unsubscribe(editToken);
-            editToken = ejc.Subscribe(EditCompleteEventHandler);
+            if (editToken != null) editJobCompleteEvent.Unsubscribe(editToken);
+            editToken = editJobCompleteEvent.Subscribe(EditCompleteEventHandler);
 
-            AddJobCompleteEvent ajc = eventAggregator.GetEvent<AddJobCompleteEvent>();
-            if (addToken != null) ajc.Unsubscribe(addToken);
-            addToken = ajc.Subscribe(AddCompleteEventHandler);
+            AddJobCompleteEvent addJobCompleteEvent = eventAggregator.GetEvent<AddJobCompleteEvent>();
+            if (addToken != null) addJobCompleteEvent.Unsubscribe(addToken);
+            addToken = addJobCompleteEvent.Subscribe(AddCompleteEventHandler);
         }
 
         public void EditCompleteEventHandler(bool complete)
