@@ -1,6 +1,8 @@
 // Stand-in for the RIA Services server (System.Web.DomainServices): the domain service base, the
 // change set it works through, and the LINQ to SQL domain service.
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -43,15 +45,31 @@ namespace System.Web.DomainServices
 
     public abstract class DomainService
     {
+        // Record types whose [MetadataType] class Validator reads; Mono reads it only through this provider.
+        private static readonly HashSet<Type> validatedTypes = new HashSet<Type>();
+
         public ChangeSet ChangeSet { get; private set; }
 
-        // Calls Insert{Type}, Update{Type} or Delete{Type} for each entry, then stores the lot.
+        // Checks each inserted or updated record against its data annotations, then calls
+        // Insert{Type}, Update{Type} or Delete{Type} for each entry, then stores the lot.
         public void Submit(ChangeSet changeSet)
         {
             this.ChangeSet = changeSet;
             foreach (ChangeSetEntry entry in changeSet.Entries)
             {
-                string name = entry.Operation.ToString() + entry.Entity.GetType().Name;
+                Type type = entry.Entity.GetType();
+                if (entry.Operation != ChangeOperation.Delete)
+                {
+                    lock (validatedTypes)
+                    {
+                        if (validatedTypes.Add(type))
+                        {
+                            TypeDescriptor.AddProviderTransparent(new AssociatedMetadataTypeTypeDescriptionProvider(type), type);
+                        }
+                    }
+                    Validator.ValidateObject(entry.Entity, new ValidationContext(entry.Entity, null, null), true);
+                }
+                string name = entry.Operation.ToString() + type.Name;
                 MethodInfo method = this.GetType().GetMethod(name)
                     ?? throw new InvalidOperationException(this.GetType().FullName + " has no method " + name + ".");
                 method.Invoke(this, new[] { entry.Entity });

@@ -183,6 +183,20 @@ namespace Recruit.Tests
         }
 
         [Fact]
+        public void SubmitOfAnApplicantWithNoPostingIsRefusedByItsRules()
+        {
+            string name = Unique("Applicant");
+            var context = new RecruitingContext();
+            context.Applicants.Add(new Applicant { FirstName = "Ann", LastName = name, PhoneNumber = "555-0100",
+                Email = "ann@example.org", Status = "New", ApplicationDate = DateTime.Today });
+
+            var error = Assert.Throws<InvalidOperationException>(() => context.SubmitChanges());
+
+            Assert.Equal("Submit failed: Applicant must be applying to a position.", error.Message);
+            Assert.DoesNotContain(Load(c => c.GetApplicantsQuery()), a => a.LastName == name);
+        }
+
+        [Fact]
         public void DashboardPageRendersItsTwoLinks()
         {
             using (var client = new HttpClient())
